@@ -499,7 +499,11 @@ public class Hero : MonoBehaviour
                 DisableToolTip();
 
                 // this is to create the path system!
-                NodeManager.Instance.currentposition = hsmr.Node.gameObject;
+                // A locked bedroom door leaves the hero where he is.
+                if (!hsmr.ToBedroom || bKey)
+                {
+                    NodeManager.Instance.currentposition = hsmr.Node.gameObject;
+                }
             }
         }
     }
