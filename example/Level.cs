@@ -45,7 +45,6 @@ public static class Level
         node2.EnableWalls = Plain("Walls", new Vector3(0f, 0f, -6f), false);
         nodes.Footprints = new[] { Plain("Old footprints", new Vector3(0f, -1f, 1f)), node2.Footsteps };
         nodes.Nodes = new[] { node2.gameObject };
-        nodes.TutorialNodes = new GameObject[0];
 
         GameObject rig = Plain("Hero rig", Vector3.zero);
         rig.tag = "Player";

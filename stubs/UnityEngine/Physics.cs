@@ -34,7 +34,6 @@ namespace UnityEngine
             float near = float.NegativeInfinity, far = float.PositiveInfinity;
             for (int i = 0; i < 3; i++)
             {
-                float t1 = (Min[i] - origin[i]) / direction[i], t2 = (Max[i] - origin[i]) / direction[i];
                 if (direction[i] == 0f)
                 {
                     if (origin[i] < Min[i] || origin[i] > Max[i])
@@ -43,6 +42,7 @@ namespace UnityEngine
                     }
                     continue;
                 }
+                float t1 = (Min[i] - origin[i]) / direction[i], t2 = (Max[i] - origin[i]) / direction[i];
                 near = Math.Max(near, Math.Min(t1, t2));
                 far = Math.Min(far, Math.Max(t1, t2));
             }
