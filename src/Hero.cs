@@ -238,7 +238,8 @@ public class Hero : MonoBehaviour
     // ChangesColorBack
     public void DisableToolTip()
     {
-        ChangeColorsTo(lasthit, startcolor);
+        if (lasthit != null)
+            ChangeColorsTo(lasthit, startcolor);
         tooltip.SetActive(false);
     }
     // Hotspot Dialog

@@ -199,13 +199,15 @@ public class HotSpotInteract : MonoBehaviour {
 		if (Triggered == false) {
 			GUIFade.FadeIn (scrDialog, 0.5f);
 			FadeOutDialog.Instance.DialogTimer = 15f;
-			// Assumes a registered HotSpotDialog with an enddialogcollider; otherwise this throws.
-			HotSpotDialog.Instance.enddialogcollider.SetActive (false);
+			// Assumes a registered HotSpotDialog; one without an enddialogcollider is skipped.
+			if (HotSpotDialog.Instance.enddialogcollider != null)
+				HotSpotDialog.Instance.enddialogcollider.SetActive (false);
 			Triggered = true;
 		} else if (Triggered == true) {
 			GUIFade.FadeIn (scrDialog2, 0.5f);
 			FadeOutDialog.Instance.DialogTimer = 15f;
-			HotSpotDialog.Instance.enddialogcollider.SetActive (false);
+			if (HotSpotDialog.Instance.enddialogcollider != null)
+				HotSpotDialog.Instance.enddialogcollider.SetActive (false);
 
 		}
 
@@ -214,7 +216,8 @@ public class HotSpotInteract : MonoBehaviour {
 
 		GUIFade.FadeIn (scrDialog3, 0.5f);
 		FadeOutDialog.Instance.DialogTimer = 15f;
-		HotSpotDialog.Instance.enddialogcollider.SetActive (false);
+		if (HotSpotDialog.Instance.enddialogcollider != null)
+			HotSpotDialog.Instance.enddialogcollider.SetActive (false);
 
 	
 	}

@@ -128,7 +128,10 @@ public class HotSpotPickup : MonoBehaviour {
         GUIFade.FadeIn(scrDialog, 0.50f);
         // Gives the pickup dialog 15 s before FadeOutDialog hides it.
         FadeOutDialog.Instance.DialogTimer = 15f;
-        HotSpotDialog.Instance.enddialogcollider.SetActive(false);
+        if (HotSpotDialog.Instance.enddialogcollider != null)
+        {
+            HotSpotDialog.Instance.enddialogcollider.SetActive(false);
+        }
     }
    
 

@@ -1,6 +1,8 @@
 // One test for each job of shared/JOBS.md, played through the level of example/ with its commands,
 // then the rules that the jobs rest on.
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -137,6 +139,18 @@ public class JobTests
     }
 
     [Fact]
+    public void MainRoomDoorClickedBeforeAnythingWasHighlightedThrowsNothing()
+    {
+        // The stand-in logs an exception in a script to the console, as Unity does.
+        TextWriter console = Console.Out;
+        StringWriter log = new StringWriter();
+        Console.SetOut(log);
+        Play("look Main room door", "click");
+        Console.SetOut(console);
+        Assert.DoesNotContain("Exception", log.ToString());
+    }
+
+    [Fact]
     public void ExaminingShowsItsDialogWhichHidesAfterFifteenSecondsThenTheSecondDialog()
     {
         Click("Toilet");
@@ -170,6 +184,15 @@ public class JobTests
         Assert.True(Hero.Instance.bWaterBottle);
         Assert.True(Shown("Water bottle icon"));
         Assert.False(Shown("Empty bottle icon"));
+    }
+
+    [Fact]
+    public void ExaminingAndPickingUpWorkWhenTheLastDialogSpotHasNoCloseCollider()
+    {
+        HotSpotDialog.Instance.enddialogcollider = null;
+        Click("Toilet", "Toilet", "Oil");
+        Assert.True(Shown("Toilet dialog 2"));
+        Assert.True(Gone("Oil"));
     }
 
     [Fact]
