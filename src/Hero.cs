@@ -316,7 +316,7 @@ public class Hero : MonoBehaviour
         bool canSee = false;
         // Read before the null check below, so a null hsii would already have thrown here.
         List<GameObject> neighbours = hsii.InteractionNodes;
-        lasthit = hsii.gameObject;
+        lasthit = hsii.Stove;
         if (hsii != null)
         {
             foreach (GameObject g in neighbours)

@@ -71,9 +71,9 @@ public class HotSpotInteract : MonoBehaviour {
 					FadeOutDialog.Instance.DialogTimer = 15f;
 					Triggered = true;
 				}
-						// Depends on the last registered HotSpotDialog having closed, not this
-						// hotspot's own state.
-						if (HotSpotDialog.Instance.Triggered == true) {
+						// On later clicks, depends on the last registered HotSpotDialog having closed,
+						// not this hotspot's own state.
+						else if (HotSpotDialog.Instance.Triggered == true) {
 								GUIFade.FadeIn (scrDialog2, 0.5f);
 					FadeOutDialog.Instance.DialogTimer = 15f;
 

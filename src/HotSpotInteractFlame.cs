@@ -45,7 +45,8 @@ public class HotSpotInteractFlame : MonoBehaviour {
         {
             if (gameObject.name.Equals("Flame"))
             {
-                GetComponent<AudioSource>().Play();
+                // Played from an object of its own, since this one is destroyed below.
+                AudioSource.PlayClipAtPoint(GetComponent<AudioSource>().clip, transform.position);
             }
 
             GUIFade.FadeIn(scrDialog2, 0.50f);

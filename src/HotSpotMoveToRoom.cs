@@ -116,7 +116,7 @@ public class HotSpotMoveToRoom : MonoBehaviour {
             }
            
         }
-        else
+        else if (!ToWhiteRoom && !EndRoom && !ToMainMenu)
         {
             if (Footsteps != null)
             {

@@ -221,7 +221,7 @@ public class JobTests
         Click("Flame");
         Assert.True(Shown("Flame dialog"));
         string flame = At("Flame");
-        Assert.Contains("sound Hiss from Flame", Click("Empty bottle", "Sink", "Flame"));
+        Assert.Contains("sound Hiss from One shot audio", Click("Empty bottle", "Sink", "Flame"));
         Assert.True(Gone("Flame"));
         Assert.Equal(flame, At("Smoke(Clone)"));
         Assert.False(Hero.Instance.bWaterBottle);

@@ -29,6 +29,13 @@ namespace UnityEngine
             until = Math.Max(until, Time.time + clip.length);
             EngineHost.Events.Add("sound " + clip.name + " from " + gameObject.name);
         }
+
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+        {
+            GameObject player = new GameObject("One shot audio");
+            player.transform.position = position;
+            player.AddComponent<AudioSource>().PlayOneShot(clip);
+        }
     }
 
     public class Animator : Component
