@@ -200,14 +200,16 @@ public class HotSpotInteract : MonoBehaviour {
 			GUIFade.FadeIn (scrDialog, 0.5f);
 			FadeOutDialog.Instance.DialogTimer = 15f;
 			// Assumes a registered HotSpotDialog; one without an enddialogcollider is skipped.
-			if (HotSpotDialog.Instance.enddialogcollider != null)
+			if (HotSpotDialog.Instance.enddialogcollider != null) {
 				HotSpotDialog.Instance.enddialogcollider.SetActive (false);
+			}
 			Triggered = true;
 		} else if (Triggered == true) {
 			GUIFade.FadeIn (scrDialog2, 0.5f);
 			FadeOutDialog.Instance.DialogTimer = 15f;
-			if (HotSpotDialog.Instance.enddialogcollider != null)
+			if (HotSpotDialog.Instance.enddialogcollider != null) {
 				HotSpotDialog.Instance.enddialogcollider.SetActive (false);
+			}
 
 		}
 
@@ -216,8 +218,9 @@ public class HotSpotInteract : MonoBehaviour {
 
 		GUIFade.FadeIn (scrDialog3, 0.5f);
 		FadeOutDialog.Instance.DialogTimer = 15f;
-		if (HotSpotDialog.Instance.enddialogcollider != null)
+		if (HotSpotDialog.Instance.enddialogcollider != null) {
 			HotSpotDialog.Instance.enddialogcollider.SetActive (false);
+		}
 
 	
 	}
