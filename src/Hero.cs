@@ -106,8 +106,7 @@ public class Hero : MonoBehaviour
 	/// </summary>
 	private void Start ()
 	{
-		// -1 is Unity's SleepTimeout.NeverSleep, keeping the screen on during play.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		
 		GUIFade.FadeOut (GUIManager.Instance.BGFade, 1f);
 	}

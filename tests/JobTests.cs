@@ -31,7 +31,7 @@ public class JobTests
     {
         Screen.sleepTimeout = 0;
         Play("wait 0.5");
-        Assert.Equal(-1, Screen.sleepTimeout);
+        Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
         Assert.True(Shown("Black background"));
         Play("wait 0.6");
         Assert.False(Shown("Black background"));

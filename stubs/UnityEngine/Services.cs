@@ -37,6 +37,11 @@ namespace UnityEngine
         public static int height => 1080;
     }
 
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+    }
+
     public static class Debug
     {
         public static void Log(object message) => Console.WriteLine(message);
