@@ -345,7 +345,7 @@ public class Hero : MonoBehaviour
             else
             {
                 // Red marks an object that is seen but not reachable from the current node.
-                hsii.Stove.gameObject.GetComponent<MeshRenderer>().materials[0].color = Color.red;
+                hsii.Stove.GetComponent<MeshRenderer>().materials[0].color = Color.red;
                 tooltip.SetActive(true);
                 ToolTip.text = HitInfo.collider.gameObject.name;
                 if (Input.GetButtonDown("Fire1"))
@@ -532,7 +532,7 @@ public class Hero : MonoBehaviour
 				if (Input.GetButtonDown("Fire1")) {
 					// The hit collider's name becomes the item id, so the collider's object name
 					// must match the pickup's expected key.
-					hsp.gameObject.GetComponent<HotSpotPickup>().item = HitInfo.collider.gameObject.name;
+					hsp.item = HitInfo.collider.gameObject.name;
 					hsp.Use();
 					
 					DisableToolTip();
