@@ -5,8 +5,7 @@ public class Hero : MonoBehaviour
 {
 	#region Variables
 	/// <summary>
-	/// Inventory flags; of these, bemptybottle and bKey are read or set in the shown code, the rest
-	/// only by other scripts.
+	/// Inventory flags, set by GUIManager and the hotspots that hand the items out.
 	/// </summary>
 	public bool bNewspaper, bemptybottle, bWaterBottle, bKey, bIceNewspaper, bOil;
 	public bool HitTarget, TriggeredEnd, TriggeredEnd2;
