@@ -311,7 +311,7 @@ public class Hero : MonoBehaviour
     }
     void InteractIce(HotSpotInteractIce hsii, RaycastHit HitInfo)
     {
-        bool canSee = false;
+        bool canReach = false;
         // Read before the null check below, so a null hsii would already have thrown here.
         List<GameObject> neighbours = hsii.InteractionNodes;
         lasthit = hsii.Stove;
@@ -323,10 +323,10 @@ public class Hero : MonoBehaviour
                 // nodes; an empty list makes it always unreachable.
                 if (g == NodeManager.Instance.currentposition)
                 {
-                    canSee = true;
+                    canReach = true;
                 }
             }
-            if (canSee == true)
+            if (canReach == true)
             {
                 if (lasthit != null && lasthit.Equals(hsii) == false)
                 {
@@ -360,7 +360,7 @@ public class Hero : MonoBehaviour
     }      
 	void InteractFlame(HotSpotInteractFlame htf, RaycastHit HitInfo)
 	{
-		bool canSee = false;
+		bool canReach = false;
 		List<GameObject> neighbours = htf.InteractionNodes;
 		// Here lasthit is the Flame object, not the hotspot itself, so DisableToolTip resets the
 		// flame's color.
@@ -368,10 +368,10 @@ public class Hero : MonoBehaviour
 		if (htf != null) {
 			foreach (GameObject g in neighbours) {
 				if (g == NodeManager.Instance.currentposition) {
-					canSee = true;		
+					canReach = true;		
 				} 
 			}
-			if (canSee == true) {
+			if (canReach == true) {
 				if (lasthit != null && lasthit.Equals(htf) == false) {
 					htf.Flame.GetComponent<MeshRenderer>().materials[0].color = startcolor;
 					tooltip.SetActive(true);
@@ -400,16 +400,16 @@ public class Hero : MonoBehaviour
 	// use interact script
 	void Interact (HotSpotInteract hsi, RaycastHit HitInfo)
 		{
-		bool canSee = false;
+		bool canReach = false;
 		List<GameObject> neighbours = hsi.InteractionNodes;
 		lasthit = hsi.gameObject;
 		if (hsi != null) {
 				foreach (GameObject g in neighbours) {
 						if (g == NodeManager.Instance.currentposition) {
-								canSee = true;		
+								canReach = true;		
 						} 
 				}
-				if (canSee == true) {
+				if (canReach == true) {
 						if (lasthit != null && lasthit.Equals(hsi) == false) {
 							ChangeColorsTo(lasthit, startcolor);
 							tooltip.SetActive(true);
@@ -508,16 +508,16 @@ public class Hero : MonoBehaviour
     }
 	void DoHotSpotPickup (HotSpotPickup hsp, RaycastHit HitInfo)
 		{
-		bool canSee = false;
+		bool canReach = false;
 		List<GameObject> neighbours = hsp.InteractionNodes;
 		lasthit = hsp.gameObject;
 		if (hsp != null) {
 			foreach (GameObject g in neighbours) {
 				if (g == NodeManager.Instance.currentposition) {
-					canSee = true;		
+					canReach = true;		
 				} 
 			}
-			if (canSee == true) {
+			if (canReach == true) {
 				if (lasthit != null && lasthit.Equals(hsp) == false) {
 					ChangeColorsTo(lasthit, startcolor);
 					tooltip.SetActive(true); 
