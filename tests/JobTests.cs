@@ -1,5 +1,5 @@
-// One test for each job of shared/JOBS.md, played through the level of example/ with its commands,
-// then the rules that the jobs rest on.
+// One test for each thing the game does, played through the level of example/ with its commands,
+// then the rules that these rest on.
 using System;
 using System.Collections.Generic;
 using System.IO;
